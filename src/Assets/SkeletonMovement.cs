@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SkeletonMovement : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
