@@ -96,6 +96,7 @@ public class ScriptsTests
         Assert.False(PulsarE(primera, jugador, "OnTriggerExit2D"));
         Assert.False(PulsarE(primera, Nuevo<Collider2D>()));
         Assert.True(PulsarE(primera, jugador));
+        PulsarE(primera, jugador);
         Assert.True(controlador.secretos.activeSelf);
         Assert.True(PulsarE(Fogata(), jugador));
         Assert.False(controlador.secretos.activeSelf || controlador.pared.activeSelf);

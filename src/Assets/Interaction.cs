@@ -27,7 +27,7 @@ public class Interaction : MonoBehaviour
     }
     void Update()
     {
-        if (isInteractable && Input.GetKeyDown(KeyCode.E))
+        if (isInteractable && !fogata.activeSelf && Input.GetKeyDown(KeyCode.E))
         {
             Debug.Log("Interacted with the object!");
             fogata.SetActive(true);
