@@ -1,4 +1,3 @@
-using System.Transactions;
 using UnityEngine;
 
 public class CameraFollow : MonoBehaviour
